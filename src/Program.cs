@@ -58,8 +58,6 @@ namespace RatingMover {
         var song = allSongs[i];
         var rating = song.getItemInfo("UserRating");
         if (rating != "0") {
-          var location = song.getItemInfo("SourceURL");
-
           int value = 0;
           switch (rating) {
             case "1": value = 1; break;

@@ -38,7 +38,6 @@ namespace WMPLib {
 
     public string getItemInfo(string name) {
       if (name == "UserRating") return userRating;
-      if (name == "SourceURL") return sourceURL;
       return "";
     }
   }
